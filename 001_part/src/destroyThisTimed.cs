@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+[Serializable()]
+public partial class destroyThisTimed : MonoBehaviour
+{
+    
+    public destroyThisTimed()
+    {
+        destroyTime = 5;
+    }
+    
+    public virtual new void Start()
+    {
+        // Removes the object destroyTime seconds after Start; the constructor default is 5.
+        Destroy(gameObject, destroyTime);
+    }
+    
+    public virtual new void Update()
+    {
+    }
+    
+    public virtual new void Main()
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+[Serializable()]
+public partial class mobilebuttons : MonoBehaviour
+{
+    
+    public virtual new void Start()
+    {
+        // Lets Input.touches report every finger on screen, not just one.
+        Input.multiTouchEnabled = true;
+    }
+    
+    public virtual new void Update()
+    {
+        if (forMobile)
+        {
+            var touchs = Input.touches;
+        }
+    }
+    
+    public virtual new void Main()
+    {
+        GUI.Box(new Rect(10, 10, 100, 90), "Loader Menu");
+    }
+}
