@@ -3,6 +3,12 @@ using UnityEngine;
 [global::System.Serializable()]
 public partial class ParticleSetting : UnityEngine.MonoBehaviour
 {
+    public float LightIntensityMult;
+    public float LifeTime;
+    public Vector3 PositionOffset;
+    public bool RandomRotation;
+    public GameObject SpawnEnd;
+    private float timetemp;
     public ParticleSetting() {
         LightIntensityMult = -0.5f;
         LifeTime = 1;

@@ -4,6 +4,7 @@ using UnityEngine;
 [Serializable()]
 public partial class destroyThisTimed : MonoBehaviour
 {
+    public float destroyTime;
     
     public destroyThisTimed()
     {

@@ -4,6 +4,7 @@ using UnityEngine;
 [Serializable()]
 public partial class mobilebuttons : MonoBehaviour
 {
+    public bool forMobile;
     
     public virtual new void Start()
     {

@@ -1,0 +1,4 @@
+public static class DragonCounter
+{
+    public static int bodyshoots;
+}

@@ -1,0 +1,3 @@
+public class Hit_Head : HitPoint
+{
+}

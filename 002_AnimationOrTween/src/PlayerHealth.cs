@@ -1,0 +1,4 @@
+public static class PlayerHealth
+{
+    public static int playerhealth = 100;
+}
