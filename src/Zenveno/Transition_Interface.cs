@@ -1,9 +1,9 @@
 namespace Zenveno 
 {
 
-	internal delegate void fuuuu(params object[] args);
+	internal delegate void callback(params object[] args);
 	/// <summary>
 	/// A transition receives the callback to call when it has finished.
 	/// </summary>
-	internal delegate void transition(fuuuu complete);
+	internal delegate void transition(callback complete);
 }
