@@ -1,7 +1,7 @@
 using UnityEngine;
 
-[global::System.Serializable()]
-public partial class ParticleSetting : UnityEngine.MonoBehaviour
+[System.Serializable]
+public partial class ParticleSetting : MonoBehaviour
 {
     public float LightIntensityMult;
     public float LifeTime;
@@ -13,11 +13,11 @@ public partial class ParticleSetting : UnityEngine.MonoBehaviour
         LightIntensityMult = -0.5f;
         LifeTime = 1;
     }
-    public virtual new void Start()
+    public virtual void Start()
     {
         // Time stamp for the lifetime check; the object lives LifeTime seconds from here (default
         // 1).
-        timetemp = UnityEngine.Time.time;
+        timetemp = Time.time;
         gameObject.transform.position = gameObject.transform.position + PositionOffset;
         if (RandomRotation)
         {
@@ -32,7 +32,7 @@ public partial class ParticleSetting : UnityEngine.MonoBehaviour
             gameObject.transform.rotation = rotation;
         }
     }
-    public virtual new void Update()
+    public virtual void Update()
     {
         // Once expired, SpawnEnd appears at the current pose; Destroy completes at frame end, so
         // the fade below still runs.
@@ -40,14 +40,14 @@ public partial class ParticleSetting : UnityEngine.MonoBehaviour
         {
             if (SpawnEnd)
             {
-                var spawnEnd = Instantiate(SpawnEnd, this.transform.position, this.transform.rotation);
+                Instantiate(SpawnEnd, this.transform.position, this.transform.rotation);
             } //Instantiate Object
             Destroy(this.gameObject);
         } //destroy  gameobject
         // With defaults the intensity falls 0.5 per second, so 0.5 in all over a one-second life.
         if (this.gameObject.GetComponent<Light>()) GetComponent<Light>().intensity = GetComponent<Light>().intensity + LightIntensityMult * Time.deltaTime; // decrease intensity in time
     }
-    public virtual new void Main()
+    public virtual void Main()
     {
     }
 }

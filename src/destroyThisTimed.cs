@@ -11,17 +11,17 @@ public partial class destroyThisTimed : MonoBehaviour
         destroyTime = 5;
     }
     
-    public virtual new void Start()
+    public virtual void Start()
     {
         // Removes the object destroyTime seconds after Start; the constructor default is 5.
         Destroy(gameObject, destroyTime);
     }
     
-    public virtual new void Update()
+    public virtual void Update()
     {
     }
     
-    public virtual new void Main()
+    public virtual void Main()
     {
     }
 }

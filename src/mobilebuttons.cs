@@ -6,13 +6,13 @@ public partial class mobilebuttons : MonoBehaviour
 {
     public bool forMobile;
     
-    public virtual new void Start()
+    public virtual void Start()
     {
         // Lets Input.touches report every finger on screen, not just one.
         Input.multiTouchEnabled = true;
     }
     
-    public virtual new void Update()
+    public virtual void Update()
     {
         if (forMobile)
         {
@@ -20,7 +20,7 @@ public partial class mobilebuttons : MonoBehaviour
         }
     }
     
-    public virtual new void Main()
+    public virtual void Main()
     {
         GUI.Box(new Rect(10, 10, 100, 90), "Loader Menu");
     }
